@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ClockTimer : MonoBehaviour {
+	
+	public int newTimeToUpdate;
+	
+}
