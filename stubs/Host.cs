@@ -33,7 +33,7 @@ namespace UnityEngine
 			public float repeat;
 		}
 
-		/// <summary>The open scene's objects go, and the registered builder makes the new ones, which then wake.</summary>
+		/// <summary>The open scene's objects go, and the registered builder makes the new ones, which then wake and start.</summary>
 		public static void Load(string scene)
 		{
 			if (!scenes.TryGetValue(scene, out var build))
@@ -54,6 +54,7 @@ namespace UnityEngine
 			foreach (var o in objects.Where(o => o.activeInHierarchy).ToList())
 				if (o.activeInHierarchy)
 					o.Wake();
+			StartScripts();
 		}
 
 		/// <summary>Runs the game for a span of game time.</summary>
@@ -67,11 +68,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.deltaTime = step * Time.timeScale;
-			foreach (var script in starting.ToList())
-			{
-				starting.Remove(script);
-				script.Call("Start");
-			}
+			StartScripts();
 			if (Time.timeScale > 0)
 				Each("FixedUpdate");
 			Each("Update");
@@ -116,6 +113,15 @@ namespace UnityEngine
 			GUILayout.pressed = pressedCaption;
 			Each("OnGUI");
 			GUILayout.pressed = null;
+		}
+
+		static void StartScripts()
+		{
+			foreach (var script in starting.ToList())
+			{
+				starting.Remove(script);
+				script.Call("Start");
+			}
 		}
 
 		internal static void Step(IEnumerator routine)

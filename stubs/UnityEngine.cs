@@ -49,6 +49,8 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
+		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+
 		/// <summary>Finds an active object by name, as Unity does.</summary>
 		public static GameObject Find(string name) => Host.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
