@@ -113,8 +113,8 @@ public class TimeCounterGame : MonoBehaviour
 
     public void UpdateTime(int newSeconds)
     {
-        int seconds = int.Parse(currentSeconds) + newSeconds;
-        int minute = int.Parse(currentMinutes);
+        int seconds = int.Parse(secondsString) + newSeconds;
+        int minute = int.Parse(minutesString);
         Debug.Log("before current min: " + minute);
 
         if(seconds > 59)
@@ -131,7 +131,8 @@ public class TimeCounterGame : MonoBehaviour
         else
         {
             currentMinutes = minute.ToString();
-            currentSeconds = seconds.ToString();
+            // MinutesSeconds counts one second down, so it is given one more.
+            currentSeconds = (seconds + 1).ToString();
 
             MinutesSeconds(currentMinutes, currentSeconds);
 

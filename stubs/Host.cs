@@ -47,6 +47,7 @@ namespace UnityEngine
 			invokes.Clear();
 			destroys.Clear();
 			now = 0;
+			RenderSettings.skybox = null;
 			Debug.Log("Scene " + scene);
 			building = true;
 			build();
@@ -117,9 +118,10 @@ namespace UnityEngine
 
 		static void StartScripts()
 		{
-			foreach (var script in starting.ToList())
+			while (starting.Count > 0)
 			{
-				starting.Remove(script);
+				var script = starting[0];
+				starting.RemoveAt(0);
 				script.Call("Start");
 			}
 		}

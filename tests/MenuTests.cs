@@ -113,8 +113,8 @@ public class MenuTests
 		Assert.NotNull(Play.Find("loadingDot3"));
 		Assert.Null(Play.Find("loadingDot4"));
 		Play.Do("wait 2");
-		Assert.NotNull(Play.Find("loadingDot5"));
-		Assert.True(Play.Logged("GamePlay"));
+		Assert.True(Play.Logged("Scene GamePlay"));
+		Assert.True(Play.Logged("GamePlay Level: 4"));
 	}
 
 	[Fact]

@@ -33,5 +33,7 @@ static class Play
 
 	public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
+	public static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
+
 	public static bool Logged(string text) => output.ToString().Contains(text);
 }
