@@ -12,6 +12,7 @@ public static class Scenes
 		Host.scenes["SplashScreen"] = () => Add<SplashScreen>("SplashScreen");
 		Host.scenes["MainMenu"] = MainMenu;
 		Host.scenes["GamePlay"] = GamePlay;
+		Host.scenes["Sample"] = Sample;
 	}
 
 	static void MainMenu()
@@ -178,6 +179,20 @@ public static class Scenes
 		arrows.arrowSprite[0].SetActive(true);
 
 		Add<IApPurchaseHandler>("IApPurchaseHandler");
+	}
+
+	/// <summary>The iTween samples: a moving cube, a cube turning about y, one about x, and the sample's text.</summary>
+	static void Sample()
+	{
+		Add<MoveSample>("MovingCube");
+		var turningY = Add<RotateSample>("TurningCubeY");
+		turningY.transform.position = new Vector3(0f, 2f, 0f);
+		turningY.rotatespeed = 2f;
+		var turningX = Add<RotateSample>("TurningCubeX");
+		turningX.transform.position = new Vector3(0f, -2f, 0f);
+		turningX.rotateAxis = RotateSample.RotateAxis.x;
+		turningX.rotatespeed = 1f;
+		Add<SampleInfo>("SampleInfo");
 	}
 
 	/// <summary>Ten spawn points, one a level, each at its own place and heading.</summary>
