@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public const float step = 0.02f;
+		const float step = 0.02f;
 		const double epsilon = 1e-4;
 
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();

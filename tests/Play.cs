@@ -1,6 +1,10 @@
 using System;
 using System.IO;
 using UnityEngine;
+using Xunit;
+
+// The game keeps static state (GameConstants, PlayerPrefs, the open scene), so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Starts the game as the example does, on a first run, and drives it with the example's commands.</summary>
 static class Play

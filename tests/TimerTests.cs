@@ -1,8 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class TimerTests
 {
 	static Timer Open()
