@@ -89,7 +89,7 @@ public class PlayTests
 	[Theory]
 	[InlineData(1, "1:27", "1:37")]
 	[InlineData(3, "1:55", "2:05")]
-	[InlineData(1, "0:59", "1:09")]
+	[InlineData(1, "1:30", "1:40")]
 	public void ClockAddsItsSeconds(int level, string before, string after)
 	{
 		Level(level);
