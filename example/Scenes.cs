@@ -35,6 +35,7 @@ public static class Scenes
 		mainMenu.googlePlugin = Add<GooglePlugin>("GooglePlugin");
 
 		var mission = missionUI.AddComponent<MissionSelectionScript>();
+		mission.mainMenu_Camera = camera;
 		mission.mainMenu_UI = mainMenuUI;
 		mission.missionSelection_UI = missionUI;
 		mission.levelSelection_UI = levelUI;

@@ -156,7 +156,7 @@ public class GameOverScript : MonoBehaviour
 		int pricePerSec = 4 * 60;
 		Debug.Log (timeMinute + " " + timeSecond + " " + pricePerSec);
 		if (timeMinute> 0) {
-			bonuscal = ((timeMinute + timeSecond)*pricePerSec);
+			bonuscal = ((timeMinute*60 + timeSecond)*pricePerSec);
 		}
 		else {
 			// With no minutes left, 15 seconds gives 15 * 240 = 3600.

@@ -167,10 +167,10 @@ public class LevelSelectionScript : MonoBehaviour
     public void Back_Button_OnClick()
     {   
         audionSource.Play();
-        mainMenu_Camera.enabled=true;
+        mainMenu_Camera.enabled=false;
         MissionSelection_UI.SetActive(true);
         LS_UI.SetActive(false);
-        mainMenu_Camera.transform.GetComponent<MainMenuScript>().enabled=true;
+        mainMenu_Camera.transform.GetComponent<MainMenuScript>().enabled=false;
     }
 
     public void Ok_Button_OnClick()

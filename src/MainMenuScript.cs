@@ -14,7 +14,7 @@ public class MainMenuScript : MonoBehaviour
         MoPubAds.initBanner(MoPubAds._bannerAdUnitId,MoPubAdPosition.bottom);
        MoPubAds.showBanner();          
        MoPubAds.loadAd(MoPubAds._interstitialOnStartId); 
-        if(PlayerPrefs.GetInt("pricemoney",0)==0){
+        if(!PlayerPrefs.HasKey("pricemoney")){
             PlayerPrefs.SetInt("pricemoney",500);
         }
     }

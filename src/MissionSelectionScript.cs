@@ -4,6 +4,7 @@ using UnityEngine.UI;
 public class MissionSelectionScript : MonoBehaviour
 {
 
+    public Camera mainMenu_Camera;
     public GameObject mainMenu_UI;
     public GameObject missionSelection_UI;
     public GameObject levelSelection_UI;
@@ -72,7 +73,9 @@ public class MissionSelectionScript : MonoBehaviour
     }
     public void BackButton_OnClick(){
         audionSource.Play();
+        mainMenu_Camera.enabled=true;
         mainMenu_UI.SetActive(true);
         missionSelection_UI.SetActive(false);
+        mainMenu_Camera.transform.GetComponent<MainMenuScript>().enabled=true;
     }
 }

@@ -333,6 +333,8 @@ namespace UnityEngine
 
 		public static string GetString(string key, string defaultValue = "") => Prefs.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 
+		public static bool HasKey(string key) => Prefs.ContainsKey(key);
+
 		public static void SetInt(string key, int value) => Prefs[key] = value;
 
 		public static void SetString(string key, string value) => Prefs[key] = value;

@@ -83,6 +83,9 @@ public class MenuTests
 		Play.Do("key Escape", "click MissionSelection_UI BackButton_OnClick");
 		Assert.NotNull(Play.Find("MM_UI"));
 		Assert.Null(Play.Find("MissionSelection_UI"));
+		Play.Do("key Escape");
+		Assert.NotNull(Play.Find("ExitDialogue"));
+		Assert.True(Play.Get<Camera>("MainMenuScript").enabled);
 	}
 
 	[Theory]
@@ -138,7 +141,7 @@ public class MenuTests
 		Play.Do("click MainMenuScript Next_Button_OnClick", "click MissionSelection_UI NextButton_OnClick", "key Escape");
 		Assert.NotNull(Play.Find("MissionSelection_UI"));
 		Assert.Null(Play.Find("LS_UI"));
-		Assert.True(Play.Get<Camera>("MainMenuScript").enabled);
-		Assert.True(Play.Get<MainMenuScript>("MainMenuScript").enabled);
+		Assert.False(Play.Get<Camera>("MainMenuScript").enabled);
+		Assert.False(Play.Get<MainMenuScript>("MainMenuScript").enabled);
 	}
 }

@@ -162,9 +162,9 @@ public class PlayTests
 		Assert.Null(Play.Find("TPS_UI"));
 		Assert.Equal(1, PlayerPrefs.GetInt("m_desert2"));
 		Assert.Equal(6, PlayerPrefs.GetInt("unlocklevel"));
-		Assert.Equal("10320", Play.Text("priceText"));
-		Assert.Equal(500 + 10320, PlayerPrefs.GetInt("pricemoney"));
-		Assert.True(Play.Logged("GooglePlugin.SubmitScore 10320\nMoPubAds.showBanner\nMoPubAds.showAd interstitial-on-gameplay-end"));
+		Assert.Equal("24480", Play.Text("priceText"));
+		Assert.Equal(500 + 24480, PlayerPrefs.GetInt("pricemoney"));
+		Assert.True(Play.Logged("GooglePlugin.SubmitScore 24480\nMoPubAds.showBanner\nMoPubAds.showAd interstitial-on-gameplay-end"));
 		Assert.Null(Play.Find("rateUs_Dialogue"));
 	}
 
