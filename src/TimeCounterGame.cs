@@ -15,13 +15,9 @@ public class TimeCounterGame : MonoBehaviour
     void Start()
     {
         SetLevelTime(GameConstants.LevelNo);
-        string testString = null;
-        string[] Split = null;
-        char[] charArray = new char[] { ':' };
-        testString = timeText.text;
-        Split = testString.Split(charArray);
-        minutesString = Split[0];
-        secondsString = Split[1];
+        string[] split = timeText.text.Split(':');
+        minutesString = split[0];
+        secondsString = split[1];
 
         if (!timeText.text.Contains("0:00"))
         {
